@@ -22,6 +22,11 @@ namespace PrimaryInterOp.welbelix
         void NewConDB();
     }
 
+    [Guid("15833A86-29A8-11CF-8747-0020AF727E35"), ComImport, CoClass(typeof(IstWerteClass))]
+    public interface IstWerte : _DIstWerte, _DIstWerteEvents_Event
+    {
+    }
+
     [TypeLibType(0x1000), InterfaceType((short) 2), Guid("15833A87-29A8-11CF-8747-0020AF727E35"), ComImport]
     public interface _DIstWerteEvents
     {
@@ -49,6 +54,23 @@ namespace PrimaryInterOp.welbelix
         void ParaKeyValue(short nIndex, [MarshalAs(UnmanagedType.BStr)] string strValue);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x4c7)]
         void ParaKeyEnable(short nIndex, bool bEnable);
+    }
+
+    [ComEventInterface(typeof(_DIstWerteEvents), typeof(_DIstWerteEvents_EventProvider)), ComVisible(false)]
+    public interface _DIstWerteEvents_Event
+    {
+        event _DIstWerteEvents_HelpEventHandler Help;
+        event _DIstWerteEvents_InitOKEventHandler InitOK;
+        event _DIstWerteEvents_EnableModulProcEventHandler EnableModulProc;
+        event _DIstWerteEvents_CheckModulProcEventHandler CheckModulProc;
+        event _DIstWerteEvents_CloseEventHandler Close;
+        event _DIstWerteEvents_NewWidthEventHandler NewWidth;
+        event _DIstWerteEvents_SoftKeyBarEventHandler SoftKeyBar;
+        event _DIstWerteEvents_SoftKeyBtnEventHandler SoftKeyBtn;
+        event _DIstWerteEvents_ParaKeysEventHandler ParaKeys;
+        event _DIstWerteEvents_ParaKeyTextEventHandler ParaKeyText;
+        event _DIstWerteEvents_ParaKeyValueEventHandler ParaKeyValue;
+        event _DIstWerteEvents_ParaKeyEnableEventHandler ParaKeyEnable;
     }
 
     [ComVisible(false)]

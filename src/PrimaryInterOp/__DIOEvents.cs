@@ -33,6 +33,23 @@ namespace PrimaryInterOp.welbelix
         void ParaKeyEnable(short nIndex, bool bEnable);
     }
 
+    [ComEventInterface(typeof(_DIOEvents), typeof(_DIOEvents_EventProvider)), ComVisible(false)]
+    public interface _DIOEvents_Event
+    {
+        event _DIOEvents_HelpEventHandler Help;
+        event _DIOEvents_InitOKEventHandler InitOK;
+        event _DIOEvents_EnableModulProcEventHandler EnableModulProc;
+        event _DIOEvents_CheckModulProcEventHandler CheckModulProc;
+        event _DIOEvents_CloseEventHandler Close;
+        event _DIOEvents_NewWidthEventHandler NewWidth;
+        event _DIOEvents_SoftKeyBarEventHandler SoftKeyBar;
+        event _DIOEvents_SoftKeyBtnEventHandler SoftKeyBtn;
+        event _DIOEvents_ParaKeysEventHandler ParaKeys;
+        event _DIOEvents_ParaKeyTextEventHandler ParaKeyText;
+        event _DIOEvents_ParaKeyValueEventHandler ParaKeyValue;
+        event _DIOEvents_ParaKeyEnableEventHandler ParaKeyEnable;
+    }
+
     [ComVisible(false)]
     public delegate void _DIOEvents_CheckModulProcEventHandler(short nProcID, bool bCheck);
 

@@ -29,6 +29,18 @@ namespace PrimaryInterOp.welbelix
         public virtual extern void NewConDB();
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x4b1)]
         public virtual extern void IncParam([In] short nPara, [In] bool bPlus, [In] short nStep);
+        public virtual extern event _DIOEvents_HelpEventHandler Help;
+        public virtual extern event _DIOEvents_InitOKEventHandler InitOK;
+        public virtual extern event _DIOEvents_EnableModulProcEventHandler EnableModulProc;
+        public virtual extern event _DIOEvents_CheckModulProcEventHandler CheckModulProc;
+        public virtual extern event _DIOEvents_CloseEventHandler Close;
+        public virtual extern event _DIOEvents_NewWidthEventHandler NewWidth;
+        public virtual extern event _DIOEvents_SoftKeyBarEventHandler SoftKeyBar;
+        public virtual extern event _DIOEvents_SoftKeyBtnEventHandler SoftKeyBtn;
+        public virtual extern event _DIOEvents_ParaKeysEventHandler ParaKeys;
+        public virtual extern event _DIOEvents_ParaKeyTextEventHandler ParaKeyText;
+        public virtual extern event _DIOEvents_ParaKeyValueEventHandler ParaKeyValue;
+        public virtual extern event _DIOEvents_ParaKeyEnableEventHandler ParaKeyEnable;
     }
 
     [Guid("15833A85-29A8-11CF-8747-0020AF727E35")]
@@ -52,6 +64,18 @@ namespace PrimaryInterOp.welbelix
         public virtual extern void NewConDB();
         [DispId(0x4b1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         public virtual extern void IncParam([In] short nPara, [In] bool bPlus, [In] short nStep);
+        public virtual extern event _DIstWerteEvents_HelpEventHandler Help;
+        public virtual extern event _DIstWerteEvents_InitOKEventHandler InitOK;
+        public virtual extern event _DIstWerteEvents_EnableModulProcEventHandler EnableModulProc;
+        public virtual extern event _DIstWerteEvents_CheckModulProcEventHandler CheckModulProc;
+        public virtual extern event _DIstWerteEvents_CloseEventHandler Close;
+        public virtual extern event _DIstWerteEvents_NewWidthEventHandler NewWidth;
+        public virtual extern event _DIstWerteEvents_SoftKeyBarEventHandler SoftKeyBar;
+        public virtual extern event _DIstWerteEvents_SoftKeyBtnEventHandler SoftKeyBtn;
+        public virtual extern event _DIstWerteEvents_ParaKeysEventHandler ParaKeys;
+        public virtual extern event _DIstWerteEvents_ParaKeyTextEventHandler ParaKeyText;
+        public virtual extern event _DIstWerteEvents_ParaKeyValueEventHandler ParaKeyValue;
+        public virtual extern event _DIstWerteEvents_ParaKeyEnableEventHandler ParaKeyEnable;
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), Guid("15833A8A-29A8-11CF-8747-0020AF727E35"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -71,6 +95,11 @@ namespace PrimaryInterOp.welbelix
         void NewConDB();
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x4b1)]
         void IncParam([In] short nPara, [In] bool bPlus, [In] short nStep);
+    }
+
+    [ComImport, Guid("15833A8A-29A8-11CF-8747-0020AF727E35"), CoClass(typeof(IOClass))]
+    public interface IO : _DIO, _DIOEvents_Event
+    {
     }
 
     internal sealed partial class _DIOEvents_EventProvider : _DIOEvents_Event, IDisposable
@@ -743,6 +772,99 @@ namespace PrimaryInterOp.welbelix
                         index++;
                     }
                     while (index < count);
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
+        }
+
+        event _DIOEvents_HelpEventHandler _DIOEvents_Event.Help
+        {
+            add { this.add_Help(value); }
+            remove { this.remove_Help(value); }
+        }
+
+        event _DIOEvents_InitOKEventHandler _DIOEvents_Event.InitOK
+        {
+            add { this.add_InitOK(value); }
+            remove { this.remove_InitOK(value); }
+        }
+
+        event _DIOEvents_EnableModulProcEventHandler _DIOEvents_Event.EnableModulProc
+        {
+            add { this.add_EnableModulProc(value); }
+            remove { this.remove_EnableModulProc(value); }
+        }
+
+        event _DIOEvents_CheckModulProcEventHandler _DIOEvents_Event.CheckModulProc
+        {
+            add { this.add_CheckModulProc(value); }
+            remove { this.remove_CheckModulProc(value); }
+        }
+
+        event _DIOEvents_CloseEventHandler _DIOEvents_Event.Close
+        {
+            add { this.add_Close(value); }
+            remove { this.remove_Close(value); }
+        }
+
+        event _DIOEvents_NewWidthEventHandler _DIOEvents_Event.NewWidth
+        {
+            add { this.add_NewWidth(value); }
+            remove { this.remove_NewWidth(value); }
+        }
+
+        event _DIOEvents_SoftKeyBarEventHandler _DIOEvents_Event.SoftKeyBar
+        {
+            add { this.add_SoftKeyBar(value); }
+            remove { this.remove_SoftKeyBar(value); }
+        }
+
+        event _DIOEvents_SoftKeyBtnEventHandler _DIOEvents_Event.SoftKeyBtn
+        {
+            add { this.add_SoftKeyBtn(value); }
+            remove { this.remove_SoftKeyBtn(value); }
+        }
+
+        event _DIOEvents_ParaKeysEventHandler _DIOEvents_Event.ParaKeys
+        {
+            add { this.add_ParaKeys(value); }
+            remove { this.remove_ParaKeys(value); }
+        }
+
+        event _DIOEvents_ParaKeyTextEventHandler _DIOEvents_Event.ParaKeyText
+        {
+            add { this.add_ParaKeyText(value); }
+            remove { this.remove_ParaKeyText(value); }
+        }
+
+        event _DIOEvents_ParaKeyValueEventHandler _DIOEvents_Event.ParaKeyValue
+        {
+            add { this.add_ParaKeyValue(value); }
+            remove { this.remove_ParaKeyValue(value); }
+        }
+
+        event _DIOEvents_ParaKeyEnableEventHandler _DIOEvents_Event.ParaKeyEnable
+        {
+            add { this.add_ParaKeyEnable(value); }
+            remove { this.remove_ParaKeyEnable(value); }
+        }
+
+        private void Finalize()
+        {
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (_DIOEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
                 }
             }
             finally

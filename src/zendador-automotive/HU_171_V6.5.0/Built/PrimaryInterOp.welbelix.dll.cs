@@ -351,6 +351,94 @@ namespace PrimaryInterOp.welbelix
             GC.SuppressFinalize(this);
         }
 
+        private void Finalize()
+        {
+            lock (this)
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (_DIstWerteEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+        }
+
+        event _DIstWerteEvents_HelpEventHandler _DIstWerteEvents_Event.Help
+        {
+            add { this.add_Help(value); }
+            remove { this.remove_Help(value); }
+        }
+
+        event _DIstWerteEvents_InitOKEventHandler _DIstWerteEvents_Event.InitOK
+        {
+            add { this.add_InitOK(value); }
+            remove { this.remove_InitOK(value); }
+        }
+
+        event _DIstWerteEvents_EnableModulProcEventHandler _DIstWerteEvents_Event.EnableModulProc
+        {
+            add { this.add_EnableModulProc(value); }
+            remove { this.remove_EnableModulProc(value); }
+        }
+
+        event _DIstWerteEvents_CheckModulProcEventHandler _DIstWerteEvents_Event.CheckModulProc
+        {
+            add { this.add_CheckModulProc(value); }
+            remove { this.remove_CheckModulProc(value); }
+        }
+
+        event _DIstWerteEvents_CloseEventHandler _DIstWerteEvents_Event.Close
+        {
+            add { this.add_Close(value); }
+            remove { this.remove_Close(value); }
+        }
+
+        event _DIstWerteEvents_NewWidthEventHandler _DIstWerteEvents_Event.NewWidth
+        {
+            add { this.add_NewWidth(value); }
+            remove { this.remove_NewWidth(value); }
+        }
+
+        event _DIstWerteEvents_SoftKeyBarEventHandler _DIstWerteEvents_Event.SoftKeyBar
+        {
+            add { this.add_SoftKeyBar(value); }
+            remove { this.remove_SoftKeyBar(value); }
+        }
+
+        event _DIstWerteEvents_SoftKeyBtnEventHandler _DIstWerteEvents_Event.SoftKeyBtn
+        {
+            add { this.add_SoftKeyBtn(value); }
+            remove { this.remove_SoftKeyBtn(value); }
+        }
+
+        event _DIstWerteEvents_ParaKeysEventHandler _DIstWerteEvents_Event.ParaKeys
+        {
+            add { this.add_ParaKeys(value); }
+            remove { this.remove_ParaKeys(value); }
+        }
+
+        event _DIstWerteEvents_ParaKeyTextEventHandler _DIstWerteEvents_Event.ParaKeyText
+        {
+            add { this.add_ParaKeyText(value); }
+            remove { this.remove_ParaKeyText(value); }
+        }
+
+        event _DIstWerteEvents_ParaKeyValueEventHandler _DIstWerteEvents_Event.ParaKeyValue
+        {
+            add { this.add_ParaKeyValue(value); }
+            remove { this.remove_ParaKeyValue(value); }
+        }
+
+        event _DIstWerteEvents_ParaKeyEnableEventHandler _DIstWerteEvents_Event.ParaKeyEnable
+        {
+            add { this.add_ParaKeyEnable(value); }
+            remove { this.remove_ParaKeyEnable(value); }
+        }
+
         private void Init()
         {
             UCOMIConnectionPoint ppCP = null;
