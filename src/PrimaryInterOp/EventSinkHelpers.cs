@@ -38,59 +38,59 @@ namespace PrimaryInterOp.welbelix
             this.m_HelpDelegate = null;
         }
 
-        public void ParaKeyEnable(short clIndex, bool bEnable)
+        public void ParaKeyEnable(short nIndex, bool bEnable)
         {
             if (this.m_ParaKeyEnableDelegate != null)
             {
-                this.m_ParaKeyEnableDelegate(clIndex, bEnable);
+                this.m_ParaKeyEnableDelegate(nIndex, bEnable);
             }
         }
 
-        public void ParaKeyValue(short clIndex, string szValue)
+        public void ParaKeyValue(short nIndex, string strValue)
         {
             if (this.m_ParaKeyValueDelegate != null)
             {
-                this.m_ParaKeyValueDelegate(clIndex, szValue);
+                this.m_ParaKeyValueDelegate(nIndex, strValue);
             }
         }
 
-        public void ParaKeyText(short clIndex, string szText)
+        public void ParaKeyText(short nIndex, string strText)
         {
             if (this.m_ParaKeyTextDelegate != null)
             {
-                this.m_ParaKeyTextDelegate(clIndex, szText);
+                this.m_ParaKeyTextDelegate(nIndex, strText);
             }
         }
 
-        public void ParaKeys(bool bActive)
+        public void ParaKeys(bool bShow)
         {
             if (this.m_ParaKeysDelegate != null)
             {
-                this.m_ParaKeysDelegate(bActive);
+                this.m_ParaKeysDelegate(bShow);
             }
         }
 
-        public void SoftKeyBtn(short clButton, string szButtonText, short clNextPage, string szEndPageText)
+        public void SoftKeyBtn(short nBtn, string strBtn, short nProcID, string strParaList)
         {
             if (this.m_SoftKeyBtnDelegate != null)
             {
-                this.m_SoftKeyBtnDelegate(clButton, szButtonText, clNextPage, szEndPageText);
+                this.m_SoftKeyBtnDelegate(nBtn, strBtn, nProcID, strParaList);
             }
         }
 
-        public void SoftKeyBar(string szBarText)
+        public void SoftKeyBar(string strSFKB)
         {
             if (this.m_SoftKeyBarDelegate != null)
             {
-                this.m_SoftKeyBarDelegate(szBarText);
+                this.m_SoftKeyBarDelegate(strSFKB);
             }
         }
 
-        public void NewWidth(short dwWidth)
+        public void NewWidth(short nNewWidth)
         {
             if (this.m_NewWidthDelegate != null)
             {
-                this.m_NewWidthDelegate(dwWidth);
+                this.m_NewWidthDelegate(nNewWidth);
             }
         }
 
@@ -102,35 +102,35 @@ namespace PrimaryInterOp.welbelix
             }
         }
 
-        public void CheckModulProc(short clProc, bool bCheck)
+        public void CheckModulProc(short nProcID, bool bCheck)
         {
             if (this.m_CheckModulProcDelegate != null)
             {
-                this.m_CheckModulProcDelegate(clProc, bCheck);
+                this.m_CheckModulProcDelegate(nProcID, bCheck);
             }
         }
 
-        public void EnableModulProc(short clProc, bool bEnable)
+        public void EnableModulProc(short nProcID, bool bEnable)
         {
             if (this.m_EnableModulProcDelegate != null)
             {
-                this.m_EnableModulProcDelegate(clProc, bEnable);
+                this.m_EnableModulProcDelegate(nProcID, bEnable);
             }
         }
 
-        public void InitOK(bool bValue)
+        public void InitOK(bool bOK)
         {
             if (this.m_InitOKDelegate != null)
             {
-                this.m_InitOKDelegate(bValue);
+                this.m_InitOKDelegate(bOK);
             }
         }
 
-        public void Help(string szHelpFile, string szHelpStr)
+        public void Help(string strModule, string strKey)
         {
             if (this.m_HelpDelegate != null)
             {
-                this.m_HelpDelegate(szHelpFile, szHelpStr);
+                this.m_HelpDelegate(strModule, strKey);
             }
         }
     }
@@ -784,91 +784,91 @@ namespace PrimaryInterOp.welbelix
             }
         }
 
-        public void InitOK(bool bValue)
+        public void InitOK(bool bOK)
         {
             if (this.m_InitOKDelegate != null)
             {
-                this.m_InitOKDelegate(bValue);
+                this.m_InitOKDelegate(bOK);
             }
         }
 
-        public void NewWidth(short dwWidth)
+        public void NewWidth(short nNewWidth)
         {
             if (this.m_NewWidthDelegate != null)
             {
-                this.m_NewWidthDelegate(dwWidth);
+                this.m_NewWidthDelegate(nNewWidth);
             }
         }
 
-        public void ParaKeyEnable(short clIndex, bool bEnable)
+        public void ParaKeyEnable(short nIndex, bool bEnable)
         {
             if (this.m_ParaKeyEnableDelegate != null)
             {
-                this.m_ParaKeyEnableDelegate(clIndex, bEnable);
+                this.m_ParaKeyEnableDelegate(nIndex, bEnable);
             }
         }
 
-        public void ParaKeys(bool bActive)
+        public void ParaKeys(bool bShow)
         {
             if (this.m_ParaKeysDelegate != null)
             {
-                this.m_ParaKeysDelegate(bActive);
+                this.m_ParaKeysDelegate(bShow);
             }
         }
 
-        public void ParaKeyText(short clIndex, string szText)
+        public void ParaKeyText(short nIndex, string strText)
         {
             if (this.m_ParaKeyTextDelegate != null)
             {
-                this.m_ParaKeyTextDelegate(clIndex, szText);
+                this.m_ParaKeyTextDelegate(nIndex, strText);
             }
         }
 
-        public void ParaKeyValue(short clIndex, string szValue)
+        public void ParaKeyValue(short nIndex, string strValue)
         {
             if (this.m_ParaKeyValueDelegate != null)
             {
-                this.m_ParaKeyValueDelegate(clIndex, szValue);
+                this.m_ParaKeyValueDelegate(nIndex, strValue);
             }
         }
 
-        public void SoftKeyBar(string szBarText)
+        public void SoftKeyBar(string strSFKB)
         {
             if (this.m_SoftKeyBarDelegate != null)
             {
-                this.m_SoftKeyBarDelegate(szBarText);
+                this.m_SoftKeyBarDelegate(strSFKB);
             }
         }
 
-        public void SoftKeyBtn(short clButton, string szButtonText, short clNextPage, string szEndPageText)
+        public void SoftKeyBtn(short nBtn, string strBtn, short nProcID, string strParaList)
         {
             if (this.m_SoftKeyBtnDelegate != null)
             {
-                this.m_SoftKeyBtnDelegate(clButton, szButtonText, clNextPage, szEndPageText);
+                this.m_SoftKeyBtnDelegate(nBtn, strBtn, nProcID, strParaList);
             }
         }
 
-        public void CheckModulProc(short clProc, bool bCheck)
+        public void CheckModulProc(short nProcID, bool bCheck)
         {
             if (this.m_CheckModulProcDelegate != null)
             {
-                this.m_CheckModulProcDelegate(clProc, bCheck);
+                this.m_CheckModulProcDelegate(nProcID, bCheck);
             }
         }
 
-        public void EnableModulProc(short clProc, bool bEnable)
+        public void EnableModulProc(short nProcID, bool bEnable)
         {
             if (this.m_EnableModulProcDelegate != null)
             {
-                this.m_EnableModulProcDelegate(clProc, bEnable);
+                this.m_EnableModulProcDelegate(nProcID, bEnable);
             }
         }
 
-        public void Help(string szHelpFile, string szHelpStr)
+        public void Help(string strModule, string strKey)
         {
             if (this.m_HelpDelegate != null)
             {
-                this.m_HelpDelegate(szHelpFile, szHelpStr);
+                this.m_HelpDelegate(strModule, strKey);
             }
         }
     }
