@@ -6,8 +6,6 @@ namespace PrimaryInterOp.welbelix
     using System.Runtime.InteropServices;
     using System.Threading;
 
-    using stdole;
-
     [ComImport]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("A021A003-29A3-11CF-8747-0020AF727E35")]
@@ -880,7 +878,7 @@ namespace PrimaryInterOp.welbelix
                 0x8b, 0x3a, 0x83, 0x15, 0xa8, 0x29, 0xcf, 0x11, 0x87, 0x47, 0, 0x20, 0xaf, 0x72, 0x7e, 0x35
              });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pPoint);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint)pPoint;
+            this.m_ConnectionPoint = pPoint;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -444,7 +444,7 @@ namespace PrimaryInterOp.welbelix
             UCOMIConnectionPoint ppCP = null;
             Guid iid = new Guid(new byte[] { 0x87, 0x3a, 0x83, 0x15, 0xa8, 0x29, 0xcf, 0x11, 0x87, 0x47, 0, 0x20, 0xaf, 0x72, 0x7e, 0x35 });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out ppCP);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+            this.m_ConnectionPoint = ppCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -1,10 +1,9 @@
 namespace PrimaryInterOp.welbelix
 {
-    using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [Guid("15833A8B-29A8-11CF-8747-0020AF727E35"), TypeLibType(0x1000), InterfaceType((short) 2), ComImport]
+    [Guid("15833A8B-29A8-11CF-8747-0020AF727E35"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport]
     public interface _DIOEvents
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x3ec)]

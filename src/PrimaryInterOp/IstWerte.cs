@@ -3,7 +3,7 @@ namespace PrimaryInterOp.welbelix
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [TypeLibType(4112), Guid("15833A86-29A8-11CF-8747-0020AF727E35"), ComImport, InterfaceType((short) 2)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), Guid("15833A86-29A8-11CF-8747-0020AF727E35"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DIstWerte
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(-552)]
@@ -27,7 +27,7 @@ namespace PrimaryInterOp.welbelix
     {
     }
 
-    [TypeLibType(0x1000), InterfaceType((short) 2), Guid("15833A87-29A8-11CF-8747-0020AF727E35"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("15833A87-29A8-11CF-8747-0020AF727E35"), ComImport]
     public interface _DIstWerteEvents
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x3ec)]
